@@ -1,0 +1,115 @@
+// Stand-in for the Google Mobile Ads Unity plugin: not Google's code. No network and no ad shown:
+// an ad loads at once (or fails, where a test has set AdsHost.fill to false) and Show plays its events.
+// AdsHost is not in the plugin: it is the switch and reset that the tests use.
+using System;
+
+namespace GoogleMobileAds.Api
+{
+    public static class AdsHost
+    {
+        public static bool fill = true;
+
+        public static void Reset()
+        {
+            fill = true;
+            RewardBasedVideoAd.instance = null;
+        }
+    }
+
+    public static class MobileAds
+    {
+        public static void Initialize(string appId)
+        {
+        }
+    }
+
+    public class AdRequest
+    {
+        public class Builder
+        {
+            public AdRequest Build() => new AdRequest();
+        }
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message { get; set; }
+    }
+
+    public class Reward : EventArgs
+    {
+        public string Type { get; set; }
+        public double Amount { get; set; }
+    }
+
+    public class RewardBasedVideoAd
+    {
+        internal static RewardBasedVideoAd instance;
+        bool loaded;
+
+        public static RewardBasedVideoAd Instance => instance ?? (instance = new RewardBasedVideoAd());
+
+        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdStarted, OnAdClosed, OnAdLeavingApplication;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            loaded = AdsHost.fill;
+            if (loaded)
+            {
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            }
+            else
+            {
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            }
+        }
+
+        public void Show()
+        {
+            if (loaded)
+            {
+                loaded = false;
+                OnAdOpening?.Invoke(this, EventArgs.Empty);
+                OnAdStarted?.Invoke(this, EventArgs.Empty);
+                OnAdRewarded?.Invoke(this, new Reward { Type = "continue", Amount = 1 });
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+    }
+
+    public class InterstitialAd
+    {
+        bool loaded;
+
+        public InterstitialAd(string adUnitId)
+        {
+        }
+
+        public event EventHandler<EventArgs> OnAdLoaded, OnAdClosed;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = AdsHost.fill;
+            if (loaded)
+            {
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            }
+            else
+            {
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            }
+        }
+
+        public void Show()
+        {
+            if (loaded)
+            {
+                loaded = false;
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+    }
+}
