@@ -18,7 +18,6 @@ public static class Scenes
     public static void Open(string name)
     {
         Host.Reset();
-        GoogleMobileAds.Api.AdsHost.Reset();
         Register();
         SceneManager.LoadScene(name);
         Host.Frame();
