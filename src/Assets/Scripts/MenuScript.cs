@@ -117,7 +117,7 @@ public class MenuScript : MonoBehaviour
             shop_upgrades_progress_bars[i].fillAmount = GameInfo.current.player_ups[i];
             if (GameInfo.current.player_ups[i] < 1.0f)
             {
-                all_texts[i + 8].text = (((GameInfo.current.player_ups[i] + 0.1f) * 10f) * 25).ToString();
+                all_texts[i + 8].text = ((int)((GameInfo.current.player_ups[i] + 0.1f) * 10f * 25f)).ToString();
                 if (GameInfo.current.player_coins < ((int)((GameInfo.current.player_ups[i] + 0.1f) * 10f * 25f)))
                 {
                     up_buttons[i].interactable = false;
