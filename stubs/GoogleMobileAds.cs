@@ -14,6 +14,19 @@ namespace GoogleMobileAds.Api
             fill = true;
             RewardBasedVideoAd.instance = null;
         }
+
+        internal static bool Load(object ad, EventHandler<EventArgs> loaded, EventHandler<AdFailedToLoadEventArgs> failed)
+        {
+            if (fill)
+            {
+                loaded?.Invoke(ad, EventArgs.Empty);
+            }
+            else
+            {
+                failed?.Invoke(ad, new AdFailedToLoadEventArgs { Message = "No fill" });
+            }
+            return fill;
+        }
     }
 
     public static class MobileAds
@@ -55,15 +68,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = AdsHost.fill;
-            if (loaded)
-            {
-                OnAdLoaded?.Invoke(this, EventArgs.Empty);
-            }
-            else
-            {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-            }
+            loaded = AdsHost.Load(this, OnAdLoaded, OnAdFailedToLoad);
         }
 
         public void Show()
@@ -92,15 +97,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = AdsHost.fill;
-            if (loaded)
-            {
-                OnAdLoaded?.Invoke(this, EventArgs.Empty);
-            }
-            else
-            {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-            }
+            loaded = AdsHost.Load(this, OnAdLoaded, OnAdFailedToLoad);
         }
 
         public void Show()
