@@ -10,6 +10,7 @@ public static class Program
     public static void Main()
     {
         UnityEngine.Random.InitState(3);
+        Application.persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "climbers-example-" + Guid.NewGuid());
         Scenes.Open("MainMenu");
         MenuScript menu = GameObject.Find("Canvas").GetComponent<MenuScript>();
         ShowMenu("Main menu", menu);
@@ -29,11 +30,15 @@ public static class Program
         Scenes.Contact(cont.respawn_trigger, held, "OnTriggerEnter2D");
         ShowGame("3 seconds later", cont, levels);
 
+        float y = cont.player_01.transform.position.y;
+        GameObject above = Nearest(cont.player_01, o => o.tag == "Finish" && o.transform.position.y > y + 1);
+        cont.player_01.transform.position = above.transform.position;
         Host.Tap();
         Run(2);
-        Scenes.Contact(cont.player_01, Nearest(cont.player_01, o => o.tag == "Finish"), "OnTriggerStay2D");
+        Scenes.Contact(cont.player_01, above, "OnTriggerStay2D");
+        Scenes.Contact(cont.respawn_trigger, above, "OnTriggerEnter2D");
         Run(1);
-        ShowGame("Tap: player_01 grabs, player_02 lets go", cont, levels);
+        ShowGame("Swung up to the platform above, tap: player_01 grabs it, player_02 lets go", cont, levels);
 
         GameObject coin = Nearest(cont.player_02, o => o.name == "coin(Clone)");
         Scenes.Contact(cont.player_02, coin, "OnTriggerEnter2D");
