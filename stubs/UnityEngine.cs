@@ -17,7 +17,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
     }
 
     public struct Vector3
@@ -197,8 +196,6 @@ namespace UnityEngine
 
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-        public string tag => gameObject.tag;
-
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
     }
 
@@ -328,8 +325,6 @@ namespace UnityEngine
         public static void InitState(int seed) { random = new System.Random(seed); }
 
         public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
-
-        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
     public static class Mathf

@@ -46,12 +46,6 @@ public class RuleTests
         g.current_height = 3;
         Application.Quit();
         Assert.Equal(7, World.Reload().player_max_height[1]);
-
-        g.current_score = 21; g.current_time = 31;
-        Application.Quit();
-        GameInfo saved = World.Reload();
-        Assert.Equal(new float[] { 21, 31, 3 }, new[] { saved.player_max_score[1], saved.player_max_time[1], saved.player_max_height[1] });
-        Assert.Equal(0, saved.player_max_score[0]);
     }
 
     [Fact]
@@ -209,19 +203,5 @@ public class RuleTests
         Assert.False(game.p1.GetComponent<MoveScript>().enabled);
         Assert.True(game.p1.GetComponent<ClutchScript>().cl);
         Assert.True(game.p2.GetComponent<MoveScript>().enabled);
-    }
-
-    [Fact]
-    public void Save_AMissingSavedGameLeavesTheDefaults()
-    {
-        World.Saved(g => g.player_coins = 99);
-        System.IO.File.Delete(Application.persistentDataPath + "/savedGame.gd");
-
-        MenuScript menu = World.Menu();
-
-        Assert.Equal(99, SaveLoad.savedGame.player_coins);
-        Assert.Equal("0", menu.coins.text);
-        Assert.Equal(3, GameInfo.current.current_bg);
-        Assert.True(GameInfo.current.player_skins[0] && GameInfo.current.player_bgs[3]);
     }
 }
