@@ -1,17 +1,19 @@
 // Stand-in for the Google Mobile Ads Unity plugin: not Google's code. No network and no ad shown:
-// an ad loads at once (or fails, where a test has set AdsHost.fill to false) and Show plays its events.
-// AdsHost is not in the plugin: it is the switch and reset that the tests use.
+// an ad loads at once (or fails, where a test has set AdsHost.fill to false) and Show plays its events
+// (a rewarded video closed before its end, where a test has set AdsHost.finish to false, gives no reward).
+// AdsHost is not in the plugin: it is the switches and reset that the tests use.
 using System;
 
 namespace GoogleMobileAds.Api
 {
     public static class AdsHost
     {
-        public static bool fill = true;
+        public static bool fill = true, finish = true;
 
         public static void Reset()
         {
             fill = true;
+            finish = true;
             RewardBasedVideoAd.instance = null;
         }
 
@@ -78,7 +80,10 @@ namespace GoogleMobileAds.Api
                 loaded = false;
                 OnAdOpening?.Invoke(this, EventArgs.Empty);
                 OnAdStarted?.Invoke(this, EventArgs.Empty);
-                OnAdRewarded?.Invoke(this, new Reward { Type = "continue", Amount = 1 });
+                if (AdsHost.finish)
+                {
+                    OnAdRewarded?.Invoke(this, new Reward { Type = "continue", Amount = 1 });
+                }
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
             }
         }

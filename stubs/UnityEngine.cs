@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: not Unity's code. It holds only the members that the game's
 // scripts call, in Unity's namespaces, plus the class Host (not in Unity): the engine's part that
 // the example and the tests play by hand (frames, scene loads, keys, taps and tilt).
-// No physics, rendering, sound or layout: trigger and mouse messages are sent with SendMessage.
+// No physics, rendering, sound or layout: trigger and mouse messages are sent with SendMessage,
+// and OnDestroy is called when an object or its scene goes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -376,7 +377,7 @@ namespace UnityEngine
         {
             foreach (GameObject o in objects)
             {
-                o.destroyed = true;
+                Gone(o);
             }
             objects = new List<GameObject>();
             to_destroy.Clear();
@@ -424,6 +425,18 @@ namespace UnityEngine
         static void Call(MonoBehaviour m, string method)
         {
             m.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(m, null);
+        }
+
+        static void Gone(GameObject o)
+        {
+            foreach (Component c in o.components)
+            {
+                if (c is MonoBehaviour m && m.awoken)
+                {
+                    Call(m, "OnDestroy");
+                }
+            }
+            o.destroyed = true;
         }
 
         public static void Frame()
@@ -483,7 +496,7 @@ namespace UnityEngine
             }
             foreach (GameObject o in to_destroy)
             {
-                o.destroyed = true;
+                Gone(o);
                 objects.Remove(o);
             }
             to_destroy.Clear();

@@ -1,4 +1,5 @@
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -157,6 +158,17 @@ public class GameTests
         Assert.False(m1.is_bonus_clutch_on || m2.is_bonus_clutch_on);
         Assert.False(game.p1.GetComponent<ClutchScript>().is_bonus_clutch_on || game.p2.GetComponent<ClutchScript>().is_bonus_clutch_on);
         Assert.Null(m1.this_bonuses[0]);
+
+        // a power bonus that ends after the powered player has grabbed: its force is put back
+        Scenes.Contact(game.p1, game.Put(game.levels.bonus_power), "OnTriggerEnter2D");
+        Host.Frame();
+        Assert.Equal(6, m1.x);
+        game.cont.CentreButtonPressed();
+        World.Run(620);
+        Assert.False(m1.is_bonus_power_on);
+        Assert.Equal(3, m1.x);
+        Assert.Equal(3, m2.x);
+        Assert.Null(m1.this_bonuses[1]);
     }
 
     [Fact]
@@ -184,6 +196,7 @@ public class GameTests
         Assert.Equal(platform.transform.position.x - 2.0959997f, game.p1.transform.position.x, 4);
         Assert.Equal(platform.transform.position.y, game.p2.transform.position.y);
         Assert.Equal(platform.GetComponent<Rigidbody2D>(), game.p2.GetComponent<FixedJoint2D>().connectedBody);
+        Assert.Equal(Quaternion.identity, game.cont.chains[0].transform.rotation);
 
         Scenes.Contact(restart, game.p1, "OnTriggerEnter2D");
         Assert.False(game.cont.pay_button.interactable);
@@ -192,6 +205,17 @@ public class GameTests
         Assert.False(game.cont.continue_panel.activeSelf);
         Assert.False(game.cont.watch_ad_button.interactable);
         Assert.Equal(platform.transform.position.y + 0.038f, game.p1.transform.position.y, 4);
+
+        // after a retry, a video closed before its end respawns no one, in this scene or the last
+        game.cont.Retry();
+        World.Run(2);
+        ContinueScript cont = World.Find<ContinueScript>("Canvas");
+        Scenes.Contact(GameObject.Find("Restart"), cont.player_01, "OnTriggerEnter2D");
+        AdsHost.finish = false;
+        World.Find<GoogleMobileAdsDemoScript>("Ads").ShowAd();
+        Assert.True(cont.continue_panel.activeSelf);
+        Assert.False(cont.watch_ad_button.interactable);
+        Assert.Equal(0, Time.timeScale);
     }
 
     [Fact]
@@ -222,6 +246,16 @@ public class GameTests
         Host.PressKey(KeyCode.Home);
         Host.Frame();
         Assert.Equal(0, Time.timeScale);
+
+        // the back key pressed twice on the continue panel does not set the game going
+        game.cont.Pause();
+        Scenes.Contact(GameObject.Find("Restart"), game.p1, "OnTriggerEnter2D");
+        Host.PressKey(KeyCode.Escape);
+        Host.Frame();
+        Host.PressKey(KeyCode.Escape);
+        Host.Frame();
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(game.cont.continue_panel.activeSelf);
     }
 
     [Fact]

@@ -32,7 +32,7 @@ public class ContinueScript : MonoBehaviour
         }
         for (int i = 0; i < 5; ++i)
         {
-            chains_tr_rot[i] = new Quaternion(0f, 0f, 0f, 0f);
+            chains_tr_rot[i] = Quaternion.identity;
         }
         chains_tr_pos_plus[0] = new Vector3(-1.8043426f, 0.033273f, -0.328125f);
         chains_tr_pos_plus[1] = new Vector3(-1.4357522f, 0.034272f, -0.328125f);
@@ -63,7 +63,7 @@ public class ContinueScript : MonoBehaviour
             player_info.SetActive(false);
             pause_flag = true;
         }
-        else
+        else if (continue_panel.activeSelf == false)
         {
             if (GameInfo.current.control == true)
             {

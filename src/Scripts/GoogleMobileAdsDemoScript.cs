@@ -10,7 +10,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     private InterstitialAd interstitial, thirdAd;
     public static int advertcount = 0;
 
-    public bool IsRewardVideoLoaded, IsinterstitialAdLoaded;
+    public bool IsRewardVideoLoaded, IsinterstitialAdLoaded, IsRewarded;
 
 
     private string appId = "YOUR_ADMOB_APP_ID";
@@ -44,6 +44,17 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         }
     }
 
+
+    void OnDestroy()
+    {
+        rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
+        rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
+        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+    }
 
     public void ShowAd()
     {
@@ -126,7 +137,10 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
-        cont_scr.Respawn();
+        if (IsRewarded == true)
+        {
+            cont_scr.Respawn();
+        }
         cont_scr.watch_ad_button.interactable = false;
     }
 
@@ -134,6 +148,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
     {
         string type = args.Type;
         double amount = args.Amount;
+        IsRewarded = true;
     }
 
     public void HandleRewardBasedVideoLeftApplication(object sender, EventArgs args)

@@ -46,7 +46,7 @@ public class BonusEndScript : MonoBehaviour
                 attached.GetComponent<MoveScript>().this_bonuses[0] = null;
                 attached.GetComponent<MoveScript>().other_bonuses[0] = null;
             }
-            if (gameObject.name == "bonus_visualization_power(Clone)" && attached.GetComponent<MoveScript>().enabled == true)
+            if (gameObject.name == "bonus_visualization_power(Clone)" && attached.GetComponent<MoveScript>().is_bonus_power_on == true)
             {
                 attached.GetComponent<MoveScript>().is_bonus_power_on = false;
                 attached.GetComponent<MoveScript>().x = attached.GetComponent<MoveScript>().x / 2;

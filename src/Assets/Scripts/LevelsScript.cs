@@ -1236,7 +1236,7 @@ public class LevelsScript : MonoBehaviour
 
                     if ((int)score_timer > 3.0f * shag && o < 25)
                         if (Prefubs[o, i, j] == 1)
-                            spawn_preset_number = rand_array_2[Random.Range(0, 9)];
+                            spawn_preset_number = rand_array_2[Random.Range(0, 10)];
                         else
                             spawn_preset_number = Prefubs[o, i, j] - 1;
 
@@ -1244,13 +1244,13 @@ public class LevelsScript : MonoBehaviour
                         switch (Prefubs[o, i, j] - 1)
                         {
                             case 0:
-                                spawn_preset_number = rand_array_2[Random.Range(0, 9)];
+                                spawn_preset_number = rand_array_2[Random.Range(0, 10)];
                                 break;
                             case 1:
-                                spawn_preset_number = rand_array_3[Random.Range(0, 9)];
+                                spawn_preset_number = rand_array_3[Random.Range(0, 10)];
                                 break;
                             case 2:
-                                spawn_preset_number = rand_array_4[Random.Range(0, 9)];
+                                spawn_preset_number = rand_array_4[Random.Range(0, 10)];
                                 break;
                             default:
                                 spawn_preset_number = Prefubs[o, i, j] - 1;
