@@ -48,10 +48,6 @@ namespace UnityEngine
         public static Color red => new Color(1, 0, 0, 1);
     }
 
-    public struct Touch
-    {
-    }
-
     public enum KeyCode
     {
         Escape,

@@ -1137,13 +1137,13 @@ public class LevelsScript : MonoBehaviour
 #endregion
 
 
-        o = Random.Range(0, 25);
+        preset_number = Random.Range(0, 25);
         for(int i = 0; i < 11; i++)
             for (int j = 0; j < 15; j++)
-                if (Prefubs[o, i, j] != 0)
+                if (Prefubs[preset_number, i, j] != 0)
                 {
-                    spawn_preset_number = Prefubs[o, i, j] - 1;
-                    GameObject spawned_platform = Instantiate(objects_mass[spawn_preset_number], new Vector2(Grid_Mass[i, j].x, Grid_Mass[i, j].y - 16 * h), Quaternion.identity);
+                    spawn_object_number = Prefubs[preset_number, i, j] - 1;
+                    GameObject spawned_platform = Instantiate(objects_mass[spawn_object_number], new Vector2(Grid_Mass[i, j].x, Grid_Mass[i, j].y - 16 * h), Quaternion.identity);
                     if (!playerspawn && Grid_Mass[i, j].x > -2 * w && Grid_Mass[i, j].y - 16 * h < 9 * h)
                     {
                         obj_two.GetComponent<Transform>().position = new Vector2(Grid_Mass[i, j].x, Grid_Mass[i, j].y - 16 * h);
@@ -1158,22 +1158,22 @@ public class LevelsScript : MonoBehaviour
     }
 
     int random_range;
-    int spawn_preset_number;
+    int spawn_object_number;
     byte[] rand_array_2;
     byte[] rand_array_3;
     byte[] rand_array_4;
     int[] arr;
     public float shag;
-    int o;
-    bool flag_power_bonus;
+    int preset_number;
     bool flag_clutch_bonus;
+    bool flag_power_bonus;
     bool flag_shield_bonus;
-    byte counter_power_bonus;
     byte counter_clutch_bonus;
+    byte counter_power_bonus;
     byte counter_shield_bonus;
     float rock_timer;
     bool warning_flag;
-    float dan_x;
+    float danger_x;
     public void Spawn()
     {
         rand_array_2 = new byte[] {0, 0, 0, 7, 3, 3, 3, 7, 7, 7 };
@@ -1181,22 +1181,22 @@ public class LevelsScript : MonoBehaviour
         rand_array_4 = new byte[] {2, 2, 2, 2, 2, 2, 5, 5, 5, 5 };
 
 
-        if (flag_power_bonus)
-        {
-            counter_power_bonus++;
-            if(counter_power_bonus == 4)
-            {
-                counter_power_bonus = 0;
-                flag_power_bonus = false;
-            }
-        }
         if (flag_clutch_bonus)
         {
             counter_clutch_bonus++;
-            if (counter_clutch_bonus == 4)
+            if(counter_clutch_bonus == 4)
             {
                 counter_clutch_bonus = 0;
                 flag_clutch_bonus = false;
+            }
+        }
+        if (flag_power_bonus)
+        {
+            counter_power_bonus++;
+            if (counter_power_bonus == 4)
+            {
+                counter_power_bonus = 0;
+                flag_power_bonus = false;
             }
         }
         if (flag_shield_bonus)
@@ -1212,66 +1212,66 @@ public class LevelsScript : MonoBehaviour
         if ((int)score_timer < shag)
         {
             random_range = 25;
-            o = Random.Range(0, random_range);
+            preset_number = Random.Range(0, random_range);
         }
 
         if ((int)score_timer < 2.0f * shag && (int)score_timer > shag)
         {       
             random_range = 25;
             arr = new int[2] { Random.Range(0, 25), Random.Range(50, 65) };
-            o = arr[Random.Range(0, 2)];
+            preset_number = arr[Random.Range(0, 2)];
         }
 
         if ((int)score_timer > 2.0f * shag)        
         {           
             random_range = 75;
-            o = Random.Range(0, random_range);
+            preset_number = Random.Range(0, random_range);
         }
 
         for (int i = 0; i < 11; i++)
             for (int j = 0; j < 15; j++)
-                if (Prefubs[o, i, j] != 0)
+                if (Prefubs[preset_number, i, j] != 0)
                 {
-                    spawn_preset_number = Prefubs[o, i, j] - 1;
+                    spawn_object_number = Prefubs[preset_number, i, j] - 1;
 
-                    if ((int)score_timer > 3.0f * shag && o < 25)
-                        if (Prefubs[o, i, j] == 1)
-                            spawn_preset_number = rand_array_2[Random.Range(0, 10)];
+                    if ((int)score_timer > 3.0f * shag && preset_number < 25)
+                        if (Prefubs[preset_number, i, j] == 1)
+                            spawn_object_number = rand_array_2[Random.Range(0, 10)];
                         else
-                            spawn_preset_number = Prefubs[o, i, j] - 1;
+                            spawn_object_number = Prefubs[preset_number, i, j] - 1;
 
                     if ((int)score_timer > 4.0f * shag)
-                        switch (Prefubs[o, i, j] - 1)
+                        switch (Prefubs[preset_number, i, j] - 1)
                         {
                             case 0:
-                                spawn_preset_number = rand_array_2[Random.Range(0, 10)];
+                                spawn_object_number = rand_array_2[Random.Range(0, 10)];
                                 break;
                             case 1:
-                                spawn_preset_number = rand_array_3[Random.Range(0, 10)];
+                                spawn_object_number = rand_array_3[Random.Range(0, 10)];
                                 break;
                             case 2:
-                                spawn_preset_number = rand_array_4[Random.Range(0, 10)];
+                                spawn_object_number = rand_array_4[Random.Range(0, 10)];
                                 break;
                             default:
-                                spawn_preset_number = Prefubs[o, i, j] - 1;
+                                spawn_object_number = Prefubs[preset_number, i, j] - 1;
                                 break;
                         }
 
-                    Instantiate(objects_mass[spawn_preset_number], new Vector2(Grid_Mass[i, j].x, Grid_Mass[i, j].y), Quaternion.identity);
+                    Instantiate(objects_mass[spawn_object_number], new Vector2(Grid_Mass[i, j].x, Grid_Mass[i, j].y), Quaternion.identity);
                     switch (Random.Range(0, 100))
                     {
                         case 15:
-                            if (!flag_power_bonus)
+                            if (!flag_clutch_bonus)
                             {
                                 Instantiate(bonus_clutch, new Vector2(Grid_Mass[i, j].x, Grid_Mass[i, j].y), Quaternion.identity);
-                                flag_power_bonus = true;
+                                flag_clutch_bonus = true;
                             }
                             break;
                         case 54:
-                            if (!flag_clutch_bonus)
+                            if (!flag_power_bonus)
                             {
                                 Instantiate(bonus_power, new Vector2(Grid_Mass[i, j].x, Grid_Mass[i, j].y), Quaternion.identity);
-                                flag_clutch_bonus = true;
+                                flag_power_bonus = true;
                             }
                             break;
                         case 92:
@@ -1309,13 +1309,13 @@ public class LevelsScript : MonoBehaviour
 
         if (rock_timer > 7.0f && !warning_flag)
         {
-            dan_x = Random.Range(-4, 4) * w;
-            Instantiate(warning_001, new Vector2(dan_x, 10 * h), Quaternion.identity);
+            danger_x = Random.Range(-4, 4) * w;
+            Instantiate(warning_001, new Vector2(danger_x, 10 * h), Quaternion.identity);
             warning_flag = true;
         }
         if (rock_timer > 8.0f)
         {
-            Instantiate(rock, new Vector2(dan_x, 12 * h), Quaternion.identity);
+            Instantiate(rock, new Vector2(danger_x, 12 * h), Quaternion.identity);
             rock_timer = 0;
             warning_flag = false;
         }
@@ -1339,7 +1339,6 @@ public class LevelsScript : MonoBehaviour
             Instantiate(bg_002, new Vector2(0, 11 * h + 26 * h + (24 * h) - 2 * h / 3 - h / 11), Quaternion.identity);        
     }
 
-    Touch touch;
     bool best_result_flag;
 
     public GameObject best_result_line;
