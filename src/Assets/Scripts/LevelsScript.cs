@@ -1297,7 +1297,7 @@ public class LevelsScript : MonoBehaviour
         GameInfo.current.current_time = score_timer;
         rock_timer += Time.deltaTime;
         gameinfo_text.text = (GameInfo.current.current_coins + GameInfo.current.player_coins).ToString();
-        player_heigh_text.text = ((int)GameInfo.current.current_score + " m").ToString();
+        player_heigh_text.text = (int)GameInfo.current.current_score + " m";
         if (GameInfo.current.current_time * 0.3f + GameInfo.current.current_height > GameInfo.current.current_score)
             GameInfo.current.current_score = GameInfo.current.current_time * 0.3f + GameInfo.current.current_height;
 

@@ -70,7 +70,7 @@ public class MenuScript : MonoBehaviour
     private void Start()
     {
         coins.text = GameInfo.current.player_coins.ToString(); //init coins value
-        high_score.text = (((int)GameInfo.current.player_max_score[GameInfo.current.difficulty_level]) + " m").ToString();
+        high_score.text = (int)GameInfo.current.player_max_score[GameInfo.current.difficulty_level] + " m";
         
         difficulty_button.image.overrideSprite = dif_sprites[GameInfo.current.difficulty_level];
 
@@ -250,14 +250,14 @@ public class MenuScript : MonoBehaviour
             
             for (int i = 0; i < 4; i++)
             {
-                var cb = sk_buttons[i].GetComponent<Button>().colors;
+                var cb = sk_buttons[i].colors;
                 sk_buttons[i].image.color = new Color(255, 255, 255, 255);
                 cb.normalColor = new Color(255, 255, 255, 255);
-                sk_buttons[i].GetComponent<Button>().colors = cb;
+                sk_buttons[i].colors = cb;
             }
-            var colors = sk_buttons[number].GetComponent<Button>().colors;
+            var colors = sk_buttons[number].colors;
             colors.normalColor = Color.red;
-            sk_buttons[number].GetComponent<Button>().colors = colors;
+            sk_buttons[number].colors = colors;
             sk_buttons[number].image.color = Color.red;
         }
     }
@@ -333,7 +333,7 @@ public class MenuScript : MonoBehaviour
                 break;
         }
         SaveLoad.Save();
-        high_score.text = (((int)GameInfo.current.player_max_score[GameInfo.current.difficulty_level]) + " m").ToString();
+        high_score.text = (int)GameInfo.current.player_max_score[GameInfo.current.difficulty_level] + " m";
     }
 
     public void Settings() //Settings button
