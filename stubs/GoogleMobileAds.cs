@@ -53,8 +53,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type { get; set; }
-        public double Amount { get; set; }
     }
 
     public class RewardBasedVideoAd
@@ -82,7 +80,7 @@ namespace GoogleMobileAds.Api
                 OnAdStarted?.Invoke(this, EventArgs.Empty);
                 if (AdsHost.finish)
                 {
-                    OnAdRewarded?.Invoke(this, new Reward { Type = "continue", Amount = 1 });
+                    OnAdRewarded?.Invoke(this, new Reward());
                 }
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
             }

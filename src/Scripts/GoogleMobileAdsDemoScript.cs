@@ -7,7 +7,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 {
     private RewardBasedVideoAd rewardBasedVideo;
     public ContinueScript cont_scr;
-    private InterstitialAd interstitial, thirdAd;
+    private InterstitialAd interstitial;
     public static int advertcount = 0;
 
     public bool IsRewardVideoLoaded, IsinterstitialAdLoaded, IsRewarded;
@@ -15,7 +15,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     private string appId = "YOUR_ADMOB_APP_ID";
 
-    private string RewarfVideoID = "YOUR_REWARDED_AD_UNIT_ID";
+    private string RewardVideoID = "YOUR_REWARDED_AD_UNIT_ID";
     private string InterstitialID = "YOUR_INTERSTITIAL_AD_UNIT_ID"; 
     public void Start()
     {
@@ -106,7 +106,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
         
 
         AdRequest request = new AdRequest.Builder().Build();
-        rewardBasedVideo.LoadAd(request, RewarfVideoID);
+        rewardBasedVideo.LoadAd(request, RewardVideoID);
 
         if (rewardBasedVideo == null)
         {
@@ -146,8 +146,6 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
         IsRewarded = true;
     }
 
