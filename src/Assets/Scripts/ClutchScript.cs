@@ -10,7 +10,7 @@ public class ClutchScript : MonoBehaviour
     //Private fields
     private MoveScript move_scr; //script, thas is attached to player_GO
     private FixedJoint2D self_fj2d; //fj2d, that stores "connectedBody" value
-    private FallDown z; //script, that called "FallDown"
+    private FallDown fall_down; //script, that called "FallDown"
     private ClutchScript self_scr; //current script
     private Rigidbody2D rb2d; //Rigidbody2D of player_GO
 
@@ -38,8 +38,8 @@ public class ClutchScript : MonoBehaviour
                     self_fj2d.enabled = true; //activate FixedJoint2D script
                     if (collision.gameObject.name == "surface_big_dotted_square(Clone)" || collision.gameObject.name == "surface_dotted_rectangular(Clone)" || collision.gameObject.name == "surface_small_dotted_square(Clone)") // if collider is one of the listed above (in if)
                     {
-                        z = collision.gameObject.GetComponent<FallDown>(); //take FallDow script, attached to collider
-                        z.enabled = true; //activate it
+                        fall_down = collision.gameObject.GetComponent<FallDown>(); //take FallDow script, attached to collider
+                        fall_down.enabled = true; //activate it
                         cl = false; //set cl to false
                     }
                     self_fj2d.connectedBody = collision.gameObject.GetComponent<Rigidbody2D>(); //attach player to ""Platform"/"Background""
